@@ -151,7 +151,7 @@ public class CarButtonFunctions : MonoBehaviour
         }
         else
         {
-            ConstantClass.LI = true;
+            ConstantClass.RI = false;
             ConstantClass.RightIndicatorLight = false;
             RightIndicatorBtn.GetComponent<Image>().sprite = RightIndicatorSimple;
 
