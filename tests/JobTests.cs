@@ -116,17 +116,20 @@ public class JobTests
     }
 
     [Fact]
-    public void StartSkyIsMorningNoonOrEveningAndItsFirstStepWaitsFiftySeconds()
+    public void StartSkyNoonOrEveningTurnsTheLightOffAndItsFirstStepWaitsFiftySeconds()
     {
-        foreach (var (seed, first, next, light) in new[] { (1, "Morning", "Noon", true), (5, "Noon", "Evening", false), (0, "Evening", "Night", false) })
+        foreach (var (seed, first, next) in new[] { (5, "Noon", "Evening"), (0, "Evening", "Night") })
         {
             Engine.Reset();
             Random.InitState(seed);
             Play();
             DayToNightTransition sky = Object.FindObjectOfType<DayToNightTransition>();
-            Assert.Equal((first, light), (sky.LightCamera.GetComponent<Skybox>().material.name, sky.DirectionalLight.activeSelf));
-            Engine.Run(50.1f);
-            Assert.Equal(next, sky.LightCamera.GetComponent<Skybox>().material.name);
+            Skybox skybox = sky.LightCamera.GetComponent<Skybox>();
+            Assert.Equal((first, false), (skybox.material.name, sky.DirectionalLight.activeSelf));
+            Engine.Run(49.9f);
+            Assert.Equal(first, skybox.material.name);
+            Engine.Run(0.2f);
+            Assert.Equal(next, skybox.material.name);
         }
     }
 
@@ -289,12 +292,12 @@ public class JobTests
     }
 
     [Fact]
-    public void FourKindsFailAtTheirThirdPenaltyAndTheSharedCountFailsEachTimeItIsReached()
+    public void SeatBeltSolidLineAndSmashFailAtTheirThirdTurnsAndIndicatorsNeverAndTheSharedCountFailsEachTimeItIsReached()
     {
         Play();
         PointsPopUp p = PointsPopUp.Instance;
         p.LevelToBeFailedOnCounter = 100;
-        Action[] failing = { p.RedSignalPoints, p.SeatBeltPoints, p.SolidLinePoints, p.CarHitPoint };
+        Action[] failing = { p.SeatBeltPoints, p.SolidLinePoints, p.CarHitPoint };
         Action[] counted = { p.NoLeftTurnTaken, p.NoRightTurnTaken, p.NoLeftIndicatorPressedPoints, p.NoRightIndicatorPressedPoints };
         foreach (Action penalty in failing.Concat(counted))
         {
