@@ -344,11 +344,6 @@ namespace UnityEngine
             float d = from.magnitude * to.magnitude;
             return d < 1e-15f ? 0 : (float)(Math.Acos(Math.Clamp(Dot(from, to) / d, -1, 1)) * 180 / Math.PI);
         }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ", " + z.ToString("0.0") + ")";
-        }
     }
 
     public struct Color

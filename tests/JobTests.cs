@@ -113,6 +113,7 @@ public class JobTests
             Assert.Same(material, skybox.material);
             Assert.Equal((fade, rain, snow), (sky.FadeImage.activeSelf, sky.Rain.activeSelf, sky.Snow.activeSelf));
         }
+        Assert.Equal(1, sky.Anim.GetFloat("Speed"));
     }
 
     [Fact]
