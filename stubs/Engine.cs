@@ -112,7 +112,7 @@ namespace UnityEngine
             }
         }
 
-        static List<T> Live<T>()
+        internal static List<T> Live<T>()
         {
             return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().ToList();
         }
@@ -185,9 +185,10 @@ namespace UnityEngine
         /// <summary>A tap, as the event system passes it: the button's onClick runs only while its Button is enabled and its Image takes raycasts.</summary>
         public static void Tap(GameObject button)
         {
+            Button b = button.GetComponent<Button>();
             Image image = button.GetComponent<Image>();
-            if (button.activeInHierarchy && button.GetComponent<Button>().enabled && (image == null || image.raycastTarget))
-                button.GetComponent<Button>().onClick.Invoke();
+            if (button.activeInHierarchy && b.enabled && (image == null || image.raycastTarget))
+                b.onClick.Invoke();
         }
     }
 }

@@ -27,7 +27,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Component
         {
-            return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+            return Engine.Live<T>().FirstOrDefault();
         }
 
         public override string ToString()
