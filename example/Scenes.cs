@@ -162,7 +162,7 @@ public static class Scenes
         canvas.GetComponent<CanvasScript>().LevelFailedPanel = panel;
         EnableDisableOnEnableDisable panelGroups = panel.AddComponent<EnableDisableOnEnableDisable>();
         panelGroups.objectsToEnable = new GameObject[0];
-        panelGroups.objectsToDisable = new[] { dashboard.gameObject };
+        panelGroups.objectsToDisable = new GameObject[0];
         panelGroups.objectsToDisableOnEnable = new[] { dashboard.gameObject };
         panelGroups.objectsToDisableOnDisable = new GameObject[0];
 

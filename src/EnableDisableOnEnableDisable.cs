@@ -27,7 +27,7 @@ public class EnableDisableOnEnableDisable : MonoBehaviour
                 obj.SetActive(false);
         }
 
-        // Despite its name, this list is re-activated on disable, undoing any hide done elsewhere.
+        // Hidden on enable, so this list is shown again on disable.
         foreach (GameObject obj in objectsToDisableOnEnable)
         {
             if (obj != null)
@@ -73,6 +73,11 @@ public class EnableDisableOnEnableDisable : MonoBehaviour
                 obj.SetActive(true);
         }
         foreach (GameObject obj in objectsToDisable)
+        {
+            if (obj != null)
+                obj.SetActive(false);
+        }
+        foreach (GameObject obj in objectsToDisableOnEnable)
         {
             if (obj != null)
                 obj.SetActive(false);

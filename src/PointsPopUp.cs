@@ -22,8 +22,7 @@ public class PointsPopUp : MonoBehaviour
     /// </summary>
     public static int LevelFailCounter;
     /// <summary>
-    /// Compared with ==, so a value of 0 or below is never reached by counting up and the shared
-    /// failure never fires.
+    /// Compared with ==; a value of 0 or below turns the shared failure off.
     /// </summary>
     public int LevelToBeFailedOnCounter;
 
@@ -37,7 +36,7 @@ public class PointsPopUp : MonoBehaviour
     {
         // Checked every frame rather than inside each penalty, so the failure lands on the frame
         // after the counter reaches the limit.
-        if (LevelFailCounter == LevelToBeFailedOnCounter)
+        if (LevelToBeFailedOnCounter > 0 && LevelFailCounter == LevelToBeFailedOnCounter)
         {
             CanvasScript.Instance.levelFail();
             LevelFailCounter = 0;

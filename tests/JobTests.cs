@@ -276,7 +276,8 @@ public class JobTests
     public void ThirdRedSignalOrTheCounterOfMixedPenaltiesFailsTheLevel()
     {
         Play();
-        PointsPopUp.Instance.LevelToBeFailedOnCounter = 10;
+        PointsPopUp.Instance.LevelToBeFailedOnCounter = 0;
+        Engine.Run(Frame);
         PointsPopUp.Instance.RedSignalPoints();
         PointsPopUp.Instance.RedSignalPoints();
         Assert.False(Panel.activeSelf);
