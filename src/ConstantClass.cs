@@ -131,7 +131,7 @@ public class ConstantClass : MonoBehaviour {
 
 
         RI = false;
-        RightTurn = false; ;
+        RightTurn = false;
 
 
         Evening=false;

@@ -24,9 +24,9 @@ public class VehicleGUI : MonoBehaviour {
 		               
 		// Speed is divided by the max angle, not a max speed. At 100, 100/160 × 0.85 ≈ 0.53, so
 		// the needle sits near 75.6°. Lerp clamps, so above about 188 the needle stays at max.
-		float prsc = Car.GetComponent<CarController>().CurrentSpeed / maxNeedleAngle;
+		float speedRatio = Car.GetComponent<CarController>().CurrentSpeed / maxNeedleAngle;
 
-		needleRotation = Mathf.Lerp (minNeedleAngle, maxNeedleAngle, prsc * rotationMultiplier);
+		needleRotation = Mathf.Lerp (minNeedleAngle, maxNeedleAngle, speedRatio * rotationMultiplier);
 
 		// The angle is negated so higher speeds turn the needle clockwise.
 		needle.transform.eulerAngles =
