@@ -10,8 +10,8 @@ using Random = UnityEngine.Random;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test for each job of the game, in the order of ../shared/JOBS.md, then the rules the jobs rest
-/// on. Each starts from an empty scene and empty prefs, and plays the scenes that the example builds.
+/// One test for each of the game's jobs, then the rules the jobs rest on. Each starts from an empty
+/// scene and empty prefs, and plays the scenes that the example builds.
 /// </summary>
 public class JobTests
 {
